@@ -151,7 +151,8 @@ namespace guViewerEx
             // The archive and its entries stay in fields because GetFile extracts entries later
             // through EntriesIndex.
             zip = new ZipFile(path);
-            entries = zip.GetEntries();
+            entries = new ZipEntry[zip.Count];
+            for (int i = 0; i < entries.Length; i++) { entries[i] = zip[i]; }
 
             // A failed archive test returns with both lists empty, which makes TrySetPath return
             // false.
@@ -353,7 +354,7 @@ namespace guViewerEx
 
         private int MAX_VALUE = 0;
 
-        public bool TrySetPath(string path, string inner)
+        public bool TrySetPath(string path, string inner = null)
         {
             if (path == "" || path == null) { return false; }
             FileInfo info = new FileInfo(path);

@@ -458,7 +458,7 @@ namespace guViewerEx {
             }
             // Проверить обновления если необходимо
             if (this.settings.CheckUpdates && 
-                this.settings.LastUpdate.DateCompare(DateTime.Today) >= 7) { // Раз в неделю
+                Methods.DateCompare(this.settings.LastUpdate, DateTime.Today) >= 7) { // Раз в неделю
                 this.updThread = new Thread(new ThreadStart(delegate() {
                     switch (ToolsEx.CheckUpdates()) {
                         case UpdateState.Available: { // Доступно обновление

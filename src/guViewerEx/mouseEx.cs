@@ -1,7 +1,7 @@
 /*
  * Hides the mouse cursor after the pointer stops and slides the main form's menu bar in and out,
  * using the form's mouse and menu timers. The form's move and menu enter/leave events call in
- * here. Movement shows the cursor and restarts the 800 ms mouse timer, but only in the GuViewerEx
+ * here. Movement shows the cursor and restarts the 800 ms mouse timer, but only in the Image
  * state; its tick hides the cursor and saves the position, so jitter of 3 pixels or less won't
  * show it again. Entering the menu slides it in on a worker thread, and the 2000 ms menu timer
  * slides it out unless it is locked. MainForm must be set first, since every method uses form.
@@ -30,7 +30,7 @@ namespace guViewerEx {
 		public UserState State {
 			get { return state; }
 			// Setting the state forces a move check with null arguments: the cursor shows and the
-			// hide timer runs again only if the new state is GuViewerEx.
+			// hide timer runs again only if the new state is Image.
 			set { state = value; MouseMove(null, null); }
 		}
 		
@@ -81,7 +81,7 @@ namespace guViewerEx {
 				// TickMouse saves a new one.
 				last_location.X = 0;
 				last_location.Y = 0;
-				if (state == UserState.GuViewerEx)
+				if (state == UserState.Image)
 					form.timer_mouse.Start();
 			}
 		}
@@ -128,7 +128,7 @@ namespace guViewerEx {
 
 		// Делаем реальное скрытие мыши, если курсор не над меню
 		public void TickMouse(object sender, EventArgs e) {
-			if (state == UserState.GuViewerEx)
+			if (state == UserState.Image)
 				if (!mouse_in) {
 					Visible = false;
 					last_location = frmMain.CursorPosition;
