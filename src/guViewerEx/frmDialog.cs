@@ -26,8 +26,9 @@ namespace guViewerEx {
 			InitializeComponent();
 			labelMsg.Text = message;
 			checkMsg.Text = check_text;
-			// The box starts unchecked, so msg_check changes only if the user toggles it.
+			// The box starts unchecked, and so does msg_check, which an earlier dialog may have set.
 			checkMsg.Checked = false;
+			frmMain.msg_check = false;
 			checkMsg.Visible = check_box;
 		}
 		
