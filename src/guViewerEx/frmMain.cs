@@ -360,7 +360,7 @@ namespace guViewerEx {
             else {
                 if (scanner.ScanProcesses()) {
                     SwapImage(-1);
-                    MessageBox.Show("Обнаружены запрещённые процессы.\\nЗакройте все приложения и повторите попытку.", 
+                    MessageBox.Show("Обнаружены запрещённые процессы.\nЗакройте все приложения и повторите попытку.", 
                                     "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     CloseApplication(true);
                 }
@@ -476,7 +476,7 @@ namespace guViewerEx {
                                         CloseApplication(false);
                                     }
                                     else {
-                                        MessageBox.Show("Ошибка в ответе сервера.\\nОбратитесь к адмистратору.", 
+                                        MessageBox.Show("Ошибка в ответе сервера.\nОбратитесь к адмистратору.", 
                                                 "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                 }
