@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -13,12 +12,7 @@ namespace guViewerEx.Tests
     {
         public RuleTests() { ToolsEx.ClearRegistry(); }
 
-        public void Dispose()
-        {
-            foreach (Form form in new ArrayList(Application.OpenForms))
-                form.Dispose();
-            ToolsEx.ClearRegistry();
-        }
+        public void Dispose() { Viewer.Cleanup(); }
 
         static byte[] Read(Stream stream)
         {

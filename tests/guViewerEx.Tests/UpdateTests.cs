@@ -39,9 +39,7 @@ namespace guViewerEx.Tests
             listener.Stop();
             Environment.SetEnvironmentVariable("http_proxy", null);
             WebRequest.DefaultWebProxy = null;
-            foreach (Form form in new ArrayList(Application.OpenForms))
-                form.Dispose();
-            ToolsEx.ClearRegistry();
+            Viewer.Cleanup();
         }
 
         void Serve()

@@ -109,6 +109,14 @@ namespace guViewerEx.Tests
             key.Close();
         }
 
+        // Closes every form a test left open and removes the program's registry key.
+        public static void Cleanup()
+        {
+            foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                form.Dispose();
+            ToolsEx.ClearRegistry();
+        }
+
         public static frmMain Open(params string[] args)
         {
             frmMain form = new frmMain(args);
