@@ -180,7 +180,8 @@ namespace guViewerEx.Tests
         public void J8_BackgroundColourFromMenu()
         {
             frmMain form = Viewer.Open(Path.Combine(Viewer.Pictures(), "a.png"));
-            Press(form, "but_color_black");
+            Viewer.Call(Viewer.Get<guButton>(form.MainMenu, "but_color_black"), "OnClick", EventArgs.Empty);
+            Viewer.Pump();
             Assert.Equal(Color.Black, form.BackColor);
             Press(form, "but_color_white");
             Assert.Equal(Color.White, form.BackColor);
