@@ -68,6 +68,8 @@ namespace guViewerEx.Tests
             catch (Exception) { }
         }
 
+        bool Asked(string name) { lock (asked) return asked.Contains(name); }
+
         void Info(string text) { served["info"] = text.Replace("$V", version); }
 
         [Fact]
@@ -144,9 +146,9 @@ namespace guViewerEx.Tests
                 Viewer.Pump(50);
             Assert.True(form.IsDisposed);
             Assert.True(File.Exists(ToolsEx.UpdaterPath));
-            for (int i = 0; i < 100 && !asked.Contains("new.txt"); i++)
+            for (int i = 0; i < 100 && !Asked("new.txt"); i++)
                 Thread.Sleep(100);
-            Assert.Contains("new.txt", asked);
+            Assert.True(Asked("new.txt"));
         }
 
         static void Weekly()
