@@ -118,6 +118,7 @@ static int post_to_ui(void)
     mono_thread_detach(thread);
     return invoker != NULL;
 }
+
 static volatile int running;
 static pthread_t reader;
 
@@ -134,6 +135,7 @@ static void *read_keyboard(void *arg)
         codes[i] = XKeysymToKeycode(display, keys[i].sym);
     XQueryKeymap(display, before);
     while (running) {
+        int changed = 0;
         usleep(10000);
         XQueryKeymap(display, now);
         for (i = 0; i < NKEYS && running; i++) {
@@ -148,12 +150,13 @@ static void *read_keyboard(void *arg)
                 queue_wp[queued++] = (now[byte] & bit) ? WM_KEYDOWN : WM_KEYUP;
             }
             pthread_mutex_unlock(&queue_lock);
-            if (!post_to_ui()) {
-                /* no form to run it on yet: the key is dropped */
-                pthread_mutex_lock(&queue_lock);
-                queued = 0;
-                pthread_mutex_unlock(&queue_lock);
-            }
+            changed = 1;
+        }
+        /* one post runs every key queued so far; with no form to run it on yet, they are dropped */
+        if (changed && !post_to_ui()) {
+            pthread_mutex_lock(&queue_lock);
+            queued = 0;
+            pthread_mutex_unlock(&queue_lock);
         }
         memcpy(before, now, sizeof(before));
     }
