@@ -198,6 +198,8 @@ namespace guViewerEx
             {
                 if (version_last_num[i] > version_cur_num[i])
                     return i;
+                if (version_last_num[i] < version_cur_num[i])
+                    return -1;
             }
             return -1;
         }

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace guViewerEx.Tests
 {
-    // The rules the jobs rest on: Crypter, FileEx, ImageEx, SettingsEx, Methods and guMenu.
+    // The rules the jobs rest on: Crypter, FileEx, ImageEx, SettingsEx, Methods, ProcScanner and guMenu.
     public class RuleTests : IDisposable
     {
         public RuleTests() { ToolsEx.ClearRegistry(); }
@@ -282,6 +282,17 @@ namespace guViewerEx.Tests
             Assert.True(Methods.ArrayContain(items, ".png"));
             Assert.False(Methods.ArrayContain(items, ".PNG"));
             Assert.False(Methods.ArrayContain(items, ".c"));
+        }
+
+        [Fact]
+        public void ProcessNamesMatchAnEntryEqualContainingOrContainedButNotShortText()
+        {
+            ProcScanner scanner = new ProcScanner();
+            Assert.True((bool)Viewer.Call(scanner, "ArrayContain", "fraps"));
+            Assert.True((bool)Viewer.Call(scanner, "ArrayContain", "screen saver"));
+            Assert.True((bool)Viewer.Call(scanner, "ArrayContain", "magical"));
+            Assert.False((bool)Viewer.Call(scanner, "ArrayContain", "cb"));
+            Assert.False((bool)Viewer.Call(scanner, "ArrayContain", "notepad"));
         }
 
         static guMenu Menu(Form form)

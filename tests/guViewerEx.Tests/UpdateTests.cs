@@ -89,6 +89,8 @@ namespace guViewerEx.Tests
         {
             Info("Version;$V;Update;$V;Server;http://files.example/;Files;a.txt\n");
             Assert.Equal(UpdateState.Unavailable, ToolsEx.CheckUpdates());
+            Info("Version;$V;Update;0.9.9.9;Server;http://files.example/;Files;a.txt\n");
+            Assert.Equal(UpdateState.Unavailable, ToolsEx.CheckUpdates());
             Info("Version;0.0.0.1;Update;99.0.0.0;Server;http://files.example/;Files;a.txt\n");
             Assert.Equal(UpdateState.Unavailable, ToolsEx.CheckUpdates());
             Assert.Null(ToolsEx.UpdaterServer);
