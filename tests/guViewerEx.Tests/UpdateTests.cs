@@ -178,14 +178,19 @@ namespace guViewerEx.Tests
             key.SetValue("OuterPath", Path.Combine(Viewer.Pictures(), "a.png"));
             key.Close();
             bool shown = false;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 1500 };
+            // Closed once its Load has ended: Mono disposes a form closed inside Load (which pumps
+            // messages), and Application.Run then fails on it.
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 500 };
             timer.Tick += delegate
             {
-                timer.Stop();
                 foreach (Form form in new ArrayList(Application.OpenForms))
                 {
-                    shown = true;
-                    form.Close();
+                    if (form is frmMain && form.Visible && !Viewer.Get<bool>(form, "load_settings"))
+                    {
+                        timer.Stop();
+                        shown = true;
+                        form.Close();
+                    }
                 }
             };
             timer.Start();
