@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -180,20 +179,7 @@ namespace guViewerEx.Tests
             bool shown = false;
             // Closed once its Load has ended: Mono disposes a form closed inside Load (which pumps
             // messages), and Application.Run then fails on it.
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 500 };
-            timer.Tick += delegate
-            {
-                foreach (Form form in new ArrayList(Application.OpenForms))
-                {
-                    if (form is frmMain && form.Visible && !Viewer.Get<bool>(form, "load_settings"))
-                    {
-                        timer.Stop();
-                        shown = true;
-                        form.Close();
-                    }
-                }
-            };
-            timer.Start();
+            Viewer.WhenShown("frmMain", form => { shown = true; form.Close(); }, form => !Viewer.Get<bool>(form, "load_settings"));
             Viewer.Call(typeof(frmMain).Assembly.GetType("guViewerEx.Program"), "Main", (object)new[] { "-delete_updater" });
             Assert.True(shown);
             Assert.False(File.Exists(ToolsEx.UpdaterPath));

@@ -169,8 +169,9 @@ namespace guViewerEx.Tests
             Pump();
         }
 
-        // Runs action on the first open form of the given type once one shows (for modal dialogs).
-        public static void WhenShown(string typeName, Action<Form> action)
+        // Runs action on the first open form of the given type once one shows (for modal dialogs)
+        // and, when ready is given, once ready holds for it.
+        public static void WhenShown(string typeName, Action<Form> action, Func<Form, bool> ready = null)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
@@ -178,7 +179,7 @@ namespace guViewerEx.Tests
             {
                 foreach (Form open in Application.OpenForms)
                 {
-                    if (open.GetType().Name == typeName && open.Visible)
+                    if (open.GetType().Name == typeName && open.Visible && (ready == null || ready(open)))
                     {
                         timer.Stop();
                         action(open);
