@@ -34,7 +34,7 @@ namespace guViewerEx
         /// <summary>
         /// Сообщение о запрещённых процессах
         /// </summary>
-        public const string ProcessesError = "Обнаружены запрещённые процессы.\\n" +
+        public const string ProcessesError = "Обнаружены запрещённые процессы.\n" +
                                              "Закройте все приложения и повторите попытку.";
 
         /// <summary>
@@ -70,19 +70,19 @@ namespace guViewerEx
         /// <summary>
         /// Сообщение об ошибке сервера при обновлении
         /// </summary>
-        public const string UpdateServerError = "Ошибка в ответе сервера.\\n" +
+        public const string UpdateServerError = "Ошибка в ответе сервера.\n" +
                                                 "Обратитесь к адмистратору.";
 
         /// <summary>
         /// Сообщение об невозможности подключения
         /// </summary>
-        public const string UpdateConnectionError = "Не удалось подключиться к серверу.\\n" +
+        public const string UpdateConnectionError = "Не удалось подключиться к серверу.\n" +
                                                     "Проверьте настройки соединения и исключения фаервола.";
 
         /// <summary>
         /// Сообщение о превышении интервала ожидания ответа
         /// </summary>
-        public const string UpdateTimeout = "Превышен интервал ожидания ответа сервера.\\n" +
+        public const string UpdateTimeout = "Превышен интервал ожидания ответа сервера.\n" +
                                             "Проверьте настройки соединения и исключения фаервола.";
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace guViewerEx
 
         public Stream DecryptFile(string FileName)
         {
-            System.IO.FileStream fs = new FileStream(FileName, FileMode.Open);
+            Stream fs = new MemoryStream(File.ReadAllBytes(FileName));
             BinaryReader br = new BinaryReader(fs);
             int length = (int)fs.Length;
             byte[] tr = new byte[0];

@@ -82,9 +82,10 @@ namespace guViewerEx
 
         public string FileName
         {
-            get { if (FileNames == null) { return ""; }
+            get { if (FileNames == null || FileNames.Length == 0) { return ""; }
                 // Both name properties index by current_image, so they need it within the list.
-                // SwapImage sets it to -1 for an index outside the list.
+                // SwapImage sets it to -1 for an index outside the list. After a failed TrySetPath
+                // the list is empty, and FileName gives an empty string as before any path.
                 return FileNames[current_image]; }
         }
 
@@ -150,6 +151,7 @@ namespace guViewerEx
 
             // The archive and its entries stay in fields because GetFile extracts entries later
             // through EntriesIndex.
+            if (zip != null) { zip.Close(); }
             zip = new ZipFile(path);
             entries = new ZipEntry[zip.Count];
             for (int i = 0; i < entries.Length; i++) { entries[i] = zip[i]; }
@@ -170,9 +172,9 @@ namespace guViewerEx
                     // those lengths, dot included. "a/b.jpeg" matches on ".jpeg" and "b.cg" on
                     // ".cg".
                     count = name.Length;
-                    string exte = name.Substring(count - 3);
-                    string ext2 = name.Substring(count - 4);
-                    string ext5 = name.Substring(count - 5);
+                    string exte = name.Substring(Math.Max(count - 3, 0));
+                    string ext2 = name.Substring(Math.Max(count - 4, 0));
+                    string ext5 = name.Substring(Math.Max(count - 5, 0));
 
                     if (Methods.ArrayContain(EXTENSIONS, exte)
                         || Methods.ArrayContain(EXTENSIONS, ext2) 
@@ -302,7 +304,7 @@ namespace guViewerEx
                     }
                     else
                     {
-                        stream = File.Open(FileNames[current_image], FileMode.Open);
+                        stream = File.OpenRead(FileNames[current_image]);
                     }
                 }
 
@@ -325,6 +327,7 @@ namespace guViewerEx
             from_archive = false;
             current_image = 0;
             entries = null;
+            if (zip != null) { zip.Close(); }
             zip = null;
             MIN_VALUE = 0;
             MAX_VALUE = 0;

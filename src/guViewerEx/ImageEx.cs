@@ -186,7 +186,8 @@ namespace guViewerEx
 
             if (!error)
             {
-                scaled_image = CopyImage(source_image);
+                if (scaled_image != null) { scaled_image.Dispose(); }
+                Image copy = scaled_image = CopyImage(source_image);
 
                 if (angle != 0)
                 {
@@ -280,6 +281,7 @@ namespace guViewerEx
 
                         break;
                 }
+                if (copy != scaled_image) { copy.Dispose(); }
             }
         }
 

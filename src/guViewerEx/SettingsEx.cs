@@ -850,10 +850,11 @@ namespace guViewerEx {
                 if(value != null) {
                     FileInfo fi = new FileInfo(value);
                     if(fi.Exists) {
-                        FromINI(value);
                         // From here on, setters write into that INI document, and Save persists it
                         // to the path read from the registry.
                         source = SettingsSource.INI;
+                        FromINI(value);
+                        rk.Close();
                         return;
                     }
                 }

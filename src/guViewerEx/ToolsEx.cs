@@ -84,9 +84,9 @@ namespace guViewerEx
             {
                 byte[] resBuffer = (byte[])Properties.Resources.ResourceManager.GetObject("cgIcon");
                 Directory.CreateDirectory(path_icons);
-                FileStream writer = new FileStream(path_icons + "cgIcon.ico", FileMode.Create);
-                writer.Write(resBuffer, 0, resBuffer.Length);
-                writer.Close(); resBuffer = null;
+                using (FileStream writer = new FileStream(path_icons + "cgIcon.ico", FileMode.Create))
+                    writer.Write(resBuffer, 0, resBuffer.Length);
+                resBuffer = null;
             }
             catch { ; }
             Key.SetValue("", path_icons + "cgIcon.ico");
@@ -168,7 +168,7 @@ namespace guViewerEx
             try
             {
             if (!info.Exists)
-                info.Create();
+                info.Create().Close();
             }
             catch { ; return; }
 
@@ -208,7 +208,7 @@ namespace guViewerEx
         {
             WebClient client = new WebClient();
             try { ParseData(client.DownloadData(SERVER_URL + "info")); }
-            catch { ; }
+            catch { success = UpdateState.ConnectionError; }
             if (success == UpdateState.Connected)
                 success = (last_version == null || CompareVersions(current_version, last_version) < 0 ? UpdateState.Unavailable : UpdateState.Available);
             else success = UpdateState.ConnectionError;
@@ -225,9 +225,8 @@ namespace guViewerEx
                     return false;
                 try
                 {
-                    FileStream writer = new FileStream(fileInfo.FullName, FileMode.Create);
-                    writer.Write(resBuffer, 0, resBuffer.Length);
-                    writer.Close();
+                    using (FileStream writer = new FileStream(fileInfo.FullName, FileMode.Create))
+                        writer.Write(resBuffer, 0, resBuffer.Length);
                     return true;
                 }
                 catch { return false; }

@@ -359,9 +359,11 @@ namespace guViewerEx {
             } 
             else {
                 if (scanner.ScanProcesses()) {
+                    timer_proc.Stop();
                     SwapImage(-1);
                     MessageBox.Show("Обнаружены запрещённые процессы.\nЗакройте все приложения и повторите попытку.", 
                                     "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    load_settings = false;
                     CloseApplication(true);
                 }
             }
@@ -473,7 +475,7 @@ namespace guViewerEx {
                                                 ToolsEx.UpdaterPath,
                                                 '\"' + ToolsEx.ExePath + "\" \"" + ToolsEx.UpdaterServer + "\" \"" + ToolsEx.UpdaterFiles + '\"'
                                             );
-                                        CloseApplication(false);
+                                        this.Invoke(new VoidEventHandler(delegate() { CloseApplication(false); }));
                                     }
                                     else {
                                         MessageBox.Show("Ошибка в ответе сервера.\nОбратитесь к адмистратору.", 
@@ -642,7 +644,7 @@ namespace guViewerEx {
                                     mouse.State = UserState.About;
                                     frmAbout aboutForm = new frmAbout();
                                     aboutForm.ShowDialog();
-                                    aboutForm.Close();
+                                    aboutForm.Dispose();
                                     aboutForm = null;
                                     mouse.State = UserState.Image;
                                 } break;
@@ -784,6 +786,8 @@ namespace guViewerEx {
             CheckUpdates();
             // Проверка процессов
             this.CheckProcesses(null, null);
+            if (picBox.IsDisposed)
+                return;
             timer_proc.Start();
             // Отобразить файлы из текущего куталога
             // Если был указан каталог в настройках то попробовать его

@@ -226,6 +226,8 @@ namespace guViewerEx
             g.FillRectangle(System.Drawing.Brushes.White, 0, 0, w2, HEIGHT);
             g.InterpolationMode = InterpolationMode.NearestNeighbor;
             g.DrawImage(img_bottom_body.Image, 0, 0, w * 3, HEIGHT);
+            g.Dispose();
+            if (img_bottom_center.Image != null) img_bottom_center.Image.Dispose();
             img_bottom_center.Image = b;
 
             img_top_right.Left = w - 3;
@@ -235,6 +237,8 @@ namespace guViewerEx
             g.FillRectangle(Brushes.White, 0, 0, w2, HEIGHT);
             g.InterpolationMode = InterpolationMode.NearestNeighbor;
             g.DrawImage(img_top_body.Image, 0, 0, w * 3, HEIGHT);
+            g.Dispose();
+            if (img_top_center.Image != null) img_top_center.Image.Dispose();
             img_top_center.Image = b;
 
             b = null;
@@ -395,7 +399,7 @@ namespace guViewerEx
         {
             if (comboPage.SelectedIndex < comboPage.Items.Count - 1)
                 comboPage.SelectedIndex += 1;
-            else
+            else if (comboPage.Items.Count > 0)
                 comboPage.SelectedIndex = 0;
         }
         public void ShowLastImage()
@@ -404,7 +408,8 @@ namespace guViewerEx
         }
         public void ShowFirstImage()
         {
-            comboPage.SelectedIndex = 0;
+            if (comboPage.Items.Count > 0)
+                comboPage.SelectedIndex = 0;
         }
         public void ShowPercent(int percent)
         {
@@ -412,7 +417,7 @@ namespace guViewerEx
             load_settings = true;
 
             if (comboScale.InvokeRequired)
-                BeginInvoke(new StringEventHandler(delegate(string value)
+                Invoke(new StringEventHandler(delegate(string value)
                 {
                     comboScale.Text = value;
                 }), new object[] { percent.ToString() + '%' });
@@ -439,6 +444,8 @@ namespace guViewerEx
 
         private void but_scale_minus_Press()
         {
+            if (current_scale <= 10)
+                return;
             current_scale = current_scale - 10;
             comboScale.Text = current_scale.ToString() + '%';
 

@@ -37,7 +37,9 @@ namespace guViewerEx.Tests
         public void J1_PictureIsShownAndItsFolderListed()
         {
             string dir = Viewer.Pictures();
-            frmMain form = Viewer.Open(Path.Combine(dir, "b.jpg"));
+            frmMain form;
+            using (File.OpenRead(Path.Combine(dir, "b.jpg")))
+                form = Viewer.Open(Path.Combine(dir, "b.jpg"));
 
             FileEx files = Viewer.Files(form);
             string[] names = (string[])files.ShortFileNamesArray.Clone();
@@ -56,7 +58,9 @@ namespace guViewerEx.Tests
             string dir = Viewer.NewFolder();
             File.WriteAllBytes(Path.Combine(dir, "head.cg"), Viewer.Cg(Viewer.Png(60, 40, Color.Green), "name;author"));
             File.WriteAllBytes(Path.Combine(dir, "plain.cg"), Viewer.Cg(Viewer.Png(25, 35, Color.Green), null));
-            frmMain form = Viewer.Open(Path.Combine(dir, "head.cg"));
+            frmMain form;
+            using (File.OpenRead(Path.Combine(dir, "head.cg")))
+                form = Viewer.Open(Path.Combine(dir, "head.cg"));
             Assert.Equal(new Size(60, 40), Viewer.Image(form).Source.Size);
 
             Choose(form, "plain.cg");
@@ -279,6 +283,20 @@ namespace guViewerEx.Tests
             Assert.True(shown);
             Assert.Equal(new FileEx().FileFilter, dialog.Filter);
             Assert.True(form.IsDisposed);
+
+            // An archive without pictures brings the dialog back, and cancelling it still exits.
+            string empty = Path.Combine(Viewer.NewFolder(), "empty.zip");
+            new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(empty)).Close();
+            form = Viewer.Open(Path.Combine(Viewer.Pictures(), "a.png"));
+            // The user types the path into Mono's file-name box and presses Open.
+            Control name = (Control)typeof(FileDialog).GetField("fileNameComboBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .GetValue(Viewer.Get<OpenFileDialog>(form, "openFileDialog"));
+            Viewer.WhenShown("DialogForm", open => { name.Text = empty; ((Button)open.AcceptButton).PerformClick(); });
+            FileEx files = Viewer.Files(form);
+            Viewer.WhenShown("DialogForm", again => again.DialogResult = DialogResult.Cancel, again => files.OpenFileName == empty);
+            Viewer.Key(form, Keys.F5);
+            Viewer.Pump(300);
+            Assert.True(form.IsDisposed);
         }
 
         [Fact]
@@ -370,7 +388,7 @@ namespace guViewerEx.Tests
             Assert.Null(RegistryValue(""));
             Viewer.Call(program, "Main", (object)new[] { "-reg_ini", ini });
             Assert.Equal(ini, RegistryValue(""));
-            Assert.True(File.Exists(ini));
+            new FileStream(ini, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
             Viewer.Call(program, "Main", (object)new[] { "-reg_clear" });
             Assert.Null(Registry.CurrentUser.OpenSubKey(Viewer.RegistryPath));
             Assert.Empty(Application.OpenForms);

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 using Xunit;
 
@@ -81,6 +82,15 @@ namespace guViewerEx.Tests
             Assert.Equal(new Size(30, 80), Image.FromStream(files.GetFile()).Size);
             files.SwapImage(0);
             Assert.Equal(new Size(70, 50), Image.FromStream(files.GetFile()).Size);
+
+            string shortNames = Path.Combine(Viewer.NewFolder(), "short.zip");
+            using (ZipOutputStream archive = new ZipOutputStream(File.Create(shortNames)))
+            {
+                Viewer.Add(archive, "a.cg", Viewer.Cg(Viewer.Png(30, 80, Color.Blue), null));
+                Viewer.Add(archive, "in/x.png", Viewer.Png(70, 50, Color.Red));
+            }
+            Assert.True(files.TrySetPath(shortNames));
+            Assert.Equal(new[] { "a.cg", "x.png" }, files.ShortFileNamesArray);
         }
 
         [Fact]
@@ -154,8 +164,10 @@ namespace guViewerEx.Tests
             image.Angle = -450;
             Assert.Equal(-90, image.Angle);
             image.CurrentScale = ScaleMode.Normal;
+            Image earlier = image.Scaled;
             image.Refresh();
             Assert.Equal(new Size(300, 400), image.Scaled.Size);
+            Assert.Throws<ArgumentException>(() => earlier.Width);
         }
 
         [Fact]
@@ -310,6 +322,8 @@ namespace guViewerEx.Tests
             guMenu menu = Menu(new Form());
             int shown = -2;
             menu.Combo_Image += value => shown = value;
+            menu.ShowNextImage();
+            menu.ShowFirstImage();
             menu.SetFiles(new[] { "a", "b", "c" }, 1);
             Viewer.Pump();
             Assert.Equal(1, shown);

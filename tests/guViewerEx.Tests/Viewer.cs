@@ -89,7 +89,7 @@ namespace guViewerEx.Tests
             return path;
         }
 
-        static void Add(ZipOutputStream zip, string name, byte[] data)
+        public static void Add(ZipOutputStream zip, string name, byte[] data)
         {
             zip.PutNextEntry(new ZipEntry(name));
             if (data != null)

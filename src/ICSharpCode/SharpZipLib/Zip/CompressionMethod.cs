@@ -21,7 +21,7 @@ namespace ICSharpCode.SharpZipLib.Zip
 		/// <summary>
 		/// BZip2
 		/// </summary>
-		BZip2 = 11,
+		BZip2 = 12,
 		/// <summary>
 		/// WinZip special for AES encryption, Now included in SharpZipLib
 		/// </summary>
