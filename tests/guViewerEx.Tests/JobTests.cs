@@ -289,8 +289,7 @@ namespace guViewerEx.Tests
             new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(empty)).Close();
             form = Viewer.Open(Path.Combine(Viewer.Pictures(), "a.png"));
             // The user types the path into Mono's file-name box and presses Open.
-            Control name = (Control)typeof(FileDialog).GetField("fileNameComboBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .GetValue(Viewer.Get<OpenFileDialog>(form, "openFileDialog"));
+            Control name = Viewer.Get<Control>(Viewer.Get<OpenFileDialog>(form, "openFileDialog"), "fileNameComboBox");
             Viewer.WhenShown("DialogForm", open => { name.Text = empty; ((Button)open.AcceptButton).PerformClick(); });
             FileEx files = Viewer.Files(form);
             Viewer.WhenShown("DialogForm", again => again.DialogResult = DialogResult.Cancel, again => files.OpenFileName == empty);

@@ -139,7 +139,10 @@ namespace guViewerEx.Tests
         {
             Type type = target as Type ?? target.GetType();
             object owner = target is Type ? null : target;
-            FieldInfo field = type.GetField(name, Any);
+            // A private field may be declared on a base class (FileDialog's controls, say).
+            FieldInfo field = null;
+            for (Type declaring = type; field == null && declaring != null; declaring = declaring.BaseType)
+                field = declaring.GetField(name, Any);
             if (field != null)
                 return (T)field.GetValue(owner);
             return (T)type.GetProperty(name, Any).GetValue(owner, null);
