@@ -60,24 +60,24 @@ namespace guViewerEx
                                     if (ToolsEx.UpdaterServer != null && ToolsEx.UpdaterFiles != null)
                                         Process.Start(ToolsEx.UpdaterPath, "\"" + ToolsEx.ExePath + "\" \"" + ToolsEx.UpdaterServer + "\" \"" + ToolsEx.UpdaterFiles + "\"");
                                     else
-                                        MessageBox.Show("Ошибка в ответе сервера.\nОбратитесь к адмистратору.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        MessageBox.Show(Constants.UpdateServerError, Constants.CommonError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
                                 else
-                                    MessageBox.Show("Не удалось запустить программу обновления.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    MessageBox.Show(Constants.UpdateStartFailed, Constants.CommonError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 break;
                             // Every outcome other than Available first calls CreateUpdater(false)
                             // and then shows its message.
                             case UpdateState.ConnectionError:
                                 ToolsEx.CreateUpdater(false);
-                                MessageBox.Show("Не удалось подключиться к серверу.\nПроверьте настройки соединения и исключения фаервола.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show(Constants.UpdateConnectionError, Constants.CommonError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 break;
                             case UpdateState.TimeElapsed:
                                 ToolsEx.CreateUpdater(false);
-                                MessageBox.Show("Превышен интервал ожидания ответа сервера.\nПроверьте настройки соединения и исключения фаервола.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show(Constants.UpdateTimeout, Constants.CommonError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 break;
                             case UpdateState.Unavailable:
                                 ToolsEx.CreateUpdater(false);
-                                MessageBox.Show("Обновление завершено.", "guViewerEx", MessageBoxButtons.OK);
+                                MessageBox.Show(Constants.UpdateSuccess, Constants.ProgramName, MessageBoxButtons.OK);
                                 break;
                         }
                         // The -update switch always exits here, so the main form never opens after

@@ -981,7 +981,7 @@ namespace guViewerEx {
         public void Load() {
             // The INI file beside the executable takes priority. The registry, and any INI file
             // its default value points to, is used only when this file is absent.
-            FileInfo fi = new FileInfo(ToolsEx.ExeDirectory + @"\guViewerEx.ini");
+            FileInfo fi = new FileInfo(ToolsEx.ExeDirectory + @"\" + Constants.INIfile);
             if(fi.Exists) {
                 // Source is set before reading, so setters that fill in missing keys write into
                 // this document rather than the registry.

@@ -323,7 +323,7 @@ namespace guViewerEx {
                 mouse = new MouseEx();
 
             if (index < 0) {
-                labelPage_Text("Нет элемента для отображения");
+                labelPage_Text(Constants.LabelNoImage);
                 files.Clear();
                 image.Clear();
                 picBox.Invalidate();
@@ -361,8 +361,8 @@ namespace guViewerEx {
                 if (scanner.ScanProcesses()) {
                     timer_proc.Stop();
                     SwapImage(-1);
-                    MessageBox.Show("Обнаружены запрещённые процессы.\nЗакройте все приложения и повторите попытку.", 
-                                    "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(Constants.ProcessesError, 
+                                    Constants.CommonAttention, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     load_settings = false;
                     CloseApplication(true);
                 }
@@ -424,7 +424,7 @@ namespace guViewerEx {
                 if (this.settings == null)
                     return;
                 if (this.settings.MessageAssociations) {
-                    dlg = new frmDialog("Ассоциировать файлы *.CG с программой?", true, "Больше не спрашивать");
+                    dlg = new frmDialog(Constants.AssociateMessage, true, Constants.AssociateDontAsk);
                     dlg.ShowDialog(); 
                     if (frmMain.msg_check) {
                         this.settings.MessageAssociations = false;
@@ -451,8 +451,8 @@ namespace guViewerEx {
             // Спросить проверять или нет
             if (this.settings.FirstStart) {
                 // Спросить о проверке обновлений
-                DialogResult result = MessageBox.Show("Проверять обновления при запуске? (раз в неделю)",
-                        "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                DialogResult result = MessageBox.Show(Constants.UpdateMessage,
+                        Constants.CommonAttention, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 if (result == System.Windows.Forms.DialogResult.No)
                     this.settings.CheckUpdates = false;
                 else
@@ -464,7 +464,7 @@ namespace guViewerEx {
                 this.updThread = new Thread(new ThreadStart(delegate() {
                     switch (ToolsEx.CheckUpdates()) {
                         case UpdateState.Available: { // Доступно обновление
-                            frmDialog dlg = new frmDialog("Обнаружена новая версия, выполнить обновление?", true, "Больше не проверять обновления");
+                            frmDialog dlg = new frmDialog(Constants.UpdateAvailable, true, Constants.UpdateDontAsk);
                             dlg.ShowDialog();
                             if (frmMain.msg_check)
                                 this.settings.CheckUpdates = false;
@@ -478,13 +478,13 @@ namespace guViewerEx {
                                         this.Invoke(new VoidEventHandler(delegate() { CloseApplication(false); }));
                                     }
                                     else {
-                                        MessageBox.Show("Ошибка в ответе сервера.\nОбратитесь к адмистратору.", 
-                                                "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        MessageBox.Show(Constants.UpdateServerError, 
+                                                Constants.CommonError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                 }
                                 else {
-                                    MessageBox.Show("Не удалось запустить программу обновления.", 
-                                            "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    MessageBox.Show(Constants.UpdateStartFailed, 
+                                            Constants.CommonError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
                             }
                         } break;
