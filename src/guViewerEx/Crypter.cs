@@ -6,7 +6,6 @@
  */
 using System;
 using System.IO;
-using System.Windows.Forms;
 
 namespace guViewerEx
 {
@@ -99,7 +98,6 @@ namespace guViewerEx
                 stream.Position = 0;
             }
             byte[] T = br.ReadBytes(length);
-            br = null;
             Invert(T, length);
             Decipher(T, 1, length);
             return new MemoryStream(T);

@@ -137,7 +137,6 @@ namespace guViewerEx
             target.Position = 0;
             writer.Write(reader.ReadBytes((int)source.Length));
             reader.Close();
-            writer = null;
         }
 
         private void ScanArchive(string path, string inner)
@@ -159,8 +158,6 @@ namespace guViewerEx
             // A failed archive test returns with both lists empty, which makes TrySetPath return
             // false.
             if (!zip.TestArchive(false)) { return; }
-
-            FastZip fastZip = new FastZip();
 
             for (int index_ = 0; index_ < entries.Length; index_++)
             {
@@ -237,8 +234,6 @@ namespace guViewerEx
                     if (item.FullName == path) { current_image = index; }
                 }
             }
-            info = null;
-            items = null;
         }
 
         private void ExtractEntry(ZipFile zipFile_, ZipEntry entry)
@@ -378,7 +373,6 @@ namespace guViewerEx
             }
             // The path is stored even when nothing was found, so OpenFileName still reports it.
             UserFileName = info.FullName;
-            info = null;
 
             if (ShortFileNames.Length > 0)
             {

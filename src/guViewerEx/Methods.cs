@@ -21,9 +21,7 @@ namespace guViewerEx
             // 30(m+1)+1, the same number, so the difference is 0.
             int d1 = date1.Year * 365 + date1.Month * 30 + date1.Day;
             int d2 = date2.Year * 365 + date2.Month * 30 + date2.Day;
-            int d3 = d2 - d1;
-
-            return d3;
+            return d2 - d1;
         }
 
         /// <summary>

@@ -7,7 +7,6 @@
  * returning, so the main form still opens.
  */
 using System;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Diagnostics;
 

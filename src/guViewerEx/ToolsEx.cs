@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Threading;
-using Nini.Config;
 using System.Collections;
 using System.Text;
 using System.Net;
@@ -86,7 +85,6 @@ namespace guViewerEx
                 Directory.CreateDirectory(path_icons);
                 using (FileStream writer = new FileStream(path_icons + "cgIcon.ico", FileMode.Create))
                     writer.Write(resBuffer, 0, resBuffer.Length);
-                resBuffer = null;
             }
             catch { ; }
             Key.SetValue("", path_icons + "cgIcon.ico");

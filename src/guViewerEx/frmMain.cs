@@ -441,7 +441,6 @@ namespace guViewerEx {
                     ToolsEx.RegisterCG();
                 }
             }
-            dlg = null;
         }
 
         // Проверка обновлений
@@ -645,7 +644,6 @@ namespace guViewerEx {
                                     frmAbout aboutForm = new frmAbout();
                                     aboutForm.ShowDialog();
                                     aboutForm.Dispose();
-                                    aboutForm = null;
                                     mouse.State = UserState.Image;
                                 } break;
                             case Keys.F5: { // Открыть файл

@@ -241,9 +241,6 @@ namespace guViewerEx
             if (img_top_center.Image != null) img_top_center.Image.Dispose();
             img_top_center.Image = b;
 
-            b = null;
-            g = null;
-
             #region sizes
             comboScale.Left = w - 130;
             but_unlock.Left = w - but_unlock.Width - 6;
