@@ -108,14 +108,14 @@ namespace guViewerEx
 
         public int MinIndex
         {
-            // MIN_VALUE is always 0 in the code here. MAX_VALUE is the last list index after a
+            // min_index is always 0 in the code here. max_index is the last list index after a
             // successful TrySetPath and 0 after Clear.
-            get { return MIN_VALUE; }
+            get { return min_index; }
         }
 
         public int MaxIndex
         {
-            get { return MAX_VALUE; }
+            get { return max_index; }
         }
 
         public bool FromArchive
@@ -159,27 +159,27 @@ namespace guViewerEx
             // false.
             if (!zip.TestArchive(false)) { return; }
 
-            for (int index_ = 0; index_ < entries.Length; index_++)
+            for (int entry_index = 0; entry_index < entries.Length; entry_index++)
             {
-                if (entries[index_].IsFile)
+                if (entries[entry_index].IsFile)
                 {
-                    string name = entries[index_].Name;
+                    string name = entries[entry_index].Name;
                     
                     // Tries suffixes of 3, 4 and 5 characters because the list holds extensions of
                     // those lengths, dot included. "a/b.jpeg" matches on ".jpeg" and "b.cg" on
                     // ".cg".
                     count = name.Length;
-                    string exte = name.Substring(Math.Max(count - 3, 0));
-                    string ext2 = name.Substring(Math.Max(count - 4, 0));
+                    string ext3 = name.Substring(Math.Max(count - 3, 0));
+                    string ext4 = name.Substring(Math.Max(count - 4, 0));
                     string ext5 = name.Substring(Math.Max(count - 5, 0));
 
-                    if (Methods.ArrayContain(EXTENSIONS, exte)
-                        || Methods.ArrayContain(EXTENSIONS, ext2) 
+                    if (Methods.ArrayContain(EXTENSIONS, ext3)
+                        || Methods.ArrayContain(EXTENSIONS, ext4) 
                         || Methods.ArrayContain(EXTENSIONS, ext5))
                     {
                         // Set only here and reset only by Clear.
                         from_archive = true;
-                        parts = entries[index_].ToString().Split('/');
+                        parts = entries[entry_index].ToString().Split('/');
 
                         count = ShortFileNames.Length;
                         index = count + 1;
@@ -191,9 +191,9 @@ namespace guViewerEx
                         Array.Resize(ref ShortFileNames, index);
                         Array.Resize(ref EntriesIndex, index);
 
-                        FileNames[count] = entries[index_].ToString();
+                        FileNames[count] = entries[entry_index].ToString();
                         ShortFileNames[count] = parts[parts.Length - 1];
-                        EntriesIndex[count] = index_;
+                        EntriesIndex[count] = entry_index;
 
                         // current_image is not reset in this method, so without a match on inner
                         // it keeps its previous value, which is 0 after Clear.
@@ -208,7 +208,7 @@ namespace guViewerEx
             int index;
             // Starts at the first listed file. The exact string comparison below moves the index
             // only when path has the same full form as FileInfo.FullName.
-            current_image = MIN_VALUE;
+            current_image = min_index;
 
             FileNames = new string[0];
             ShortFileNames = new string[0];
@@ -236,7 +236,7 @@ namespace guViewerEx
             }
         }
 
-        private void ExtractEntry(ZipFile zipFile_, ZipEntry entry)
+        private void ExtractEntry(ZipFile zipFile, ZipEntry entry)
         {
             // Decompresses the entry into a new MemoryStream through a 4096-byte buffer. For a
             // name ending exactly in ".cg", the decrypted data is then written back over that same
@@ -247,7 +247,7 @@ namespace guViewerEx
 
             try
             {
-                StreamUtils.Copy(zipFile_.GetInputStream(entry), stream, buffer);
+                StreamUtils.Copy(zipFile.GetInputStream(entry), stream, buffer);
 
                 if (entry.Name.Substring(entry.Name.Length - 3) == EXTENSION)
                 {
@@ -324,8 +324,8 @@ namespace guViewerEx
             entries = null;
             if (zip != null) { zip.Close(); }
             zip = null;
-            MIN_VALUE = 0;
-            MAX_VALUE = 0;
+            min_index = 0;
+            max_index = 0;
         }
 
 
@@ -348,9 +348,9 @@ namespace guViewerEx
             ".cg", ".jpg", ".jpeg", ".bmp", ".gif", ".png"
         };
 
-        private int MIN_VALUE = 0;
+        private int min_index = 0;
 
-        private int MAX_VALUE = 0;
+        private int max_index = 0;
 
         public bool TrySetPath(string path, string inner = null)
         {
@@ -376,9 +376,9 @@ namespace guViewerEx
 
             if (ShortFileNames.Length > 0)
             {
-                // MAX_VALUE changes only on success, so after a failed call it keeps its earlier
+                // max_index changes only on success, so after a failed call it keeps its earlier
                 // value.
-                MAX_VALUE = ShortFileNames.Length - 1;
+                max_index = ShortFileNames.Length - 1;
                 return true;
             } else { return false; }
         }

@@ -328,7 +328,7 @@ namespace guViewerEx {
                 lastUpdate = value;
                 if (source == SettingsSource.INI) {
                     // Stored in the "d" format, the current culture's short date, which
-                    // SetMessageUpdates parses back with DateTime.TryParse under the same culture.
+                    // SetLastUpdate parses back with DateTime.TryParse under the same culture.
                     ini.Sections[section_root].Set(key_lastupdate, ValueToString(lastUpdate));
                 } else {
                     RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryPath, true);
@@ -509,7 +509,7 @@ namespace guViewerEx {
         /// <summary>
         /// Выставление поля по строке.
         /// </summary>
-        private void SetMessageUpdates(string value) {
+        private void SetLastUpdate(string value) {
             // TryParse writes straight into lastUpdate. On failure, the fallback date is set only
             // in memory and the stored text is left unchanged.
             if (!DateTime.TryParse(value, out lastUpdate)) lastUpdate = DEF_LASTUPDATE;
@@ -764,7 +764,7 @@ namespace guViewerEx {
 
                 // когда проверялось последний раз
                 if(section.Contains(key_lastupdate))
-                    SetMessageUpdates(section.GetValue(key_lastupdate));
+                    SetLastUpdate(section.GetValue(key_lastupdate));
                 else
                     LastUpdate = DEF_LASTUPDATE;
             } else {
@@ -892,7 +892,7 @@ namespace guViewerEx {
             // когда проверялось последний раз
             value = (string)rk.GetValue(key_lastupdate);
             if(value != null)
-                SetMessageUpdates(value);
+                SetLastUpdate(value);
             else
                 LastUpdate = DEF_LASTUPDATE;
 

@@ -18,7 +18,7 @@ namespace guViewerEx
         private static string path_upd = null;
         private static string path_icons = null;
         private static string current_version = null;
-        private static UpdateState success = UpdateState.ConnectionError;
+        private static UpdateState update_state = UpdateState.ConnectionError;
         private static string last_version = null;
         private static string server = null;
         private static string files = null;
@@ -206,11 +206,11 @@ namespace guViewerEx
         {
             WebClient client = new WebClient();
             try { ParseData(client.DownloadData(SERVER_URL + "info")); }
-            catch { success = UpdateState.ConnectionError; }
-            if (success == UpdateState.Connected)
-                success = (last_version == null || CompareVersions(current_version, last_version) < 0 ? UpdateState.Unavailable : UpdateState.Available);
-            else success = UpdateState.ConnectionError;
-            return success;
+            catch { update_state = UpdateState.ConnectionError; }
+            if (update_state == UpdateState.Connected)
+                update_state = (last_version == null || CompareVersions(current_version, last_version) < 0 ? UpdateState.Unavailable : UpdateState.Available);
+            else update_state = UpdateState.ConnectionError;
+            return update_state;
         }
 
         public static bool CreateUpdater(bool value)
@@ -248,7 +248,7 @@ namespace guViewerEx
             files = null;
             if (data != null)
             {
-                success = UpdateState.Connected;
+                update_state = UpdateState.Connected;
                 string[] result = Encoding.UTF8.GetString(data).Split('\n');
                 for (int i = 0; i < result.Length; i++)
                 {
@@ -294,7 +294,7 @@ namespace guViewerEx
             }
             else
             {
-                success = UpdateState.ConnectionError;
+                update_state = UpdateState.ConnectionError;
             }
         }
     }

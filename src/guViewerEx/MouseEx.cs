@@ -162,8 +162,8 @@ namespace guViewerEx {
 					delegate {
 						// The menu moves 2 pixels every 20 ms; for example, a 24-pixel menu needs
 						// 12 steps, about 240 ms.
-						int by = 2;
-						int sl = 20;
+						int step = 2;
+						int delay = 20;
 						// For the Bottom template, the menu is shown at Top = Height - menu height
 						// and hidden at Top = Height; otherwise the limits are 0 and -menu height.
 						if (form.MainMenu.Template == MenuPositions.Bottom)
@@ -172,16 +172,16 @@ namespace guViewerEx {
 							{
 								while (form.MainMenu.Top > form.Height - form.MainMenu.Height)
 								{
-									form.MainMenu_Top(-by);
-									Thread.Sleep(sl);
+									form.MainMenu_Top(-step);
+									Thread.Sleep(delay);
 								}
 							}
 							else
 							{
 								while (form.MainMenu.Top < form.Height)
 								{
-									form.MainMenu_Top(by);
-									Thread.Sleep(sl);
+									form.MainMenu_Top(step);
+									Thread.Sleep(delay);
 								}
 								form.focus_Focus();
 							}
@@ -192,16 +192,16 @@ namespace guViewerEx {
 							{
 								while (form.MainMenu.Top < 0)
 								{
-									form.MainMenu_Top(by);
-									Thread.Sleep(sl);
+									form.MainMenu_Top(step);
+									Thread.Sleep(delay);
 								}
 							}
 							else
 							{
 								while (form.MainMenu.Top > -form.MainMenu.Height)
 								{
-									form.MainMenu_Top(-by);
-									Thread.Sleep(sl);
+									form.MainMenu_Top(-step);
+									Thread.Sleep(delay);
 								}
 								form.focus_Focus();
 							}
