@@ -215,22 +215,22 @@ namespace guViewerEx
                 Width = 600;
 
             int w = Width;
-            int w2 = w - 6;
+            int w2 = w - 2 * SEC_WIDTH;
 
             Height = HEIGHT;
 
-            img_bottom_right.Left = w - 3;
+            img_bottom_right.Left = w - SEC_WIDTH;
             img_bottom_center.Width = w2;
-            System.Drawing.Bitmap b = new System.Drawing.Bitmap(w2, HEIGHT);
-            System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b);
-            g.FillRectangle(System.Drawing.Brushes.White, 0, 0, w2, HEIGHT);
+            Bitmap b = new Bitmap(w2, HEIGHT);
+            Graphics g = Graphics.FromImage(b);
+            g.FillRectangle(Brushes.White, 0, 0, w2, HEIGHT);
             g.InterpolationMode = InterpolationMode.NearestNeighbor;
             g.DrawImage(img_bottom_body.Image, 0, 0, w * 3, HEIGHT);
             g.Dispose();
             if (img_bottom_center.Image != null) img_bottom_center.Image.Dispose();
             img_bottom_center.Image = b;
 
-            img_top_right.Left = w - 3;
+            img_top_right.Left = w - SEC_WIDTH;
             img_top_center.Width = w2;
             b = new Bitmap(w2, HEIGHT);
             g = Graphics.FromImage(b);
